@@ -125,7 +125,7 @@ public partial class Inventario_ConsultaInventario : System.Web.UI.Page
         url += "&FechaInicio=" + fechaInicio.ToString();
         url += "&FechaFin=" + fechaFin.ToString();
 
-        Anthem.Manager.RegisterStartupScript(this.GetType(), "pop", "window.open('ConsultarMovimientoPrecintoVisor.aspx?" + url + "');", true);
+        Anthem.Manager.RegisterStartupScript(this.GetType(), "pop", "window.open('ConsultaMovimientoPrecintoVisor.aspx?" + url + "');", true);
     }
     public void gvw_Datos_RowCreated(object sender, GridViewRowEventArgs e)
     {

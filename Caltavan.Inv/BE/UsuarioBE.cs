@@ -1,0 +1,7 @@
+namespace Caltavan.Inv.BE
+{
+    public class UsuarioBE
+    {
+        public int IdUsuario { get; set; }
+    }
+}
