@@ -24,8 +24,8 @@ namespace Microsoft.Reporting.WebForms
             Value = value;
         }
 
-        public string Name { get; set; }
-        public object Value { get; set; }
+        public string Name { get; }
+        public object Value { get; }
     }
 
     public class LocalReport
