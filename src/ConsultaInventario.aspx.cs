@@ -46,8 +46,7 @@ public partial class Inventario_ConsultaInventario : System.Web.UI.Page
         {
             // An empty box becomes DateTime.MinValue, written as text so that both branches go
             // through the same Convert.ToDateTime parse.
-            DateTime auxMinimoTiempo = DateTime.MinValue;
-            auxFechaInicio = auxMinimoTiempo.ToString();
+            auxFechaInicio = DateTime.MinValue.ToString();
         }
         fechaInicio = Convert.ToDateTime(auxFechaInicio);
 
@@ -55,8 +54,7 @@ public partial class Inventario_ConsultaInventario : System.Web.UI.Page
             auxFechaFin = txtFechaFin.Text;
         else
         {
-            DateTime auxMinimoTiempo = DateTime.MinValue;
-            auxFechaFin = auxMinimoTiempo.ToString();
+            auxFechaFin = DateTime.MinValue.ToString();
         }
         fechaFin = Convert.ToDateTime(auxFechaFin);
 
@@ -104,8 +102,7 @@ public partial class Inventario_ConsultaInventario : System.Web.UI.Page
             auxFechaInicio = txtFechaInicio.Text;
         else
         {
-            DateTime auxMinimoTiempo = DateTime.MinValue;
-            auxFechaInicio = auxMinimoTiempo.ToString();
+            auxFechaInicio = DateTime.MinValue.ToString();
         }
         fechaInicio = Convert.ToDateTime(auxFechaInicio);
 
@@ -113,8 +110,7 @@ public partial class Inventario_ConsultaInventario : System.Web.UI.Page
             auxFechaFin = txtFechaFin.Text;
         else
         {
-            DateTime auxMinimoTiempo = DateTime.MinValue;
-            auxFechaFin = auxMinimoTiempo.ToString();
+            auxFechaFin = DateTime.MinValue.ToString();
         }
         fechaFin = Convert.ToDateTime(auxFechaFin);
 

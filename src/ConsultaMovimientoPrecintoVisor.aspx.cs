@@ -40,8 +40,7 @@ public partial class Consultas_ConsultaMovimientoPrecintoVisor : System.Web.UI.P
                 auxFechaInicio = Request.QueryString["FechaInicio"].ToString();
             else
             {
-                DateTime auxMinimoTiempo = DateTime.MinValue;
-                auxFechaInicio = auxMinimoTiempo.ToString();
+                auxFechaInicio = DateTime.MinValue.ToString();
             }
 
             fechaInicio = Convert.ToDateTime(auxFechaInicio);
@@ -50,8 +49,7 @@ public partial class Consultas_ConsultaMovimientoPrecintoVisor : System.Web.UI.P
                 auxFechaFin = Request.QueryString["FechaFin"].ToString();
             else
             {
-                DateTime auxMinimoTiempo = DateTime.MinValue;
-                auxFechaFin = auxMinimoTiempo.ToString();
+                auxFechaFin = DateTime.MinValue.ToString();
             }
             fechaFin = Convert.ToDateTime(auxFechaFin);
 

@@ -42,8 +42,7 @@ public partial class Consultas_ConsultaMovimientoUCVisor : System.Web.UI.Page
                 auxFechaInicio = Request.QueryString["FechaInicio"];
             else
             {
-                DateTime auxMinimoTiempo = DateTime.MinValue;
-                auxFechaInicio = auxMinimoTiempo.ToString();
+                auxFechaInicio = DateTime.MinValue.ToString();
             }
 
             fechaInicio = Convert.ToDateTime(auxFechaInicio);
@@ -52,8 +51,7 @@ public partial class Consultas_ConsultaMovimientoUCVisor : System.Web.UI.Page
                 auxFechaFin = Request.QueryString["FechaFin"];
             else
             {
-                DateTime auxMinimoTiempo = DateTime.MinValue;
-                auxFechaFin = auxMinimoTiempo.ToString();
+                auxFechaFin = DateTime.MinValue.ToString();
             }
 
             fechaFin = Convert.ToDateTime(auxFechaFin);
